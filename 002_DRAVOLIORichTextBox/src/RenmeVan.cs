@@ -845,6 +845,10 @@ namespace DRAVOLIO.RichTextBox
                     // that line is re-indented and the message is not passed on.
                     if ((int) m.WParam == 13)
                     {
+                        // Windows' RichEdit has put the line break in on WM_KEYDOWN already. Mono's
+                        // text box puts it in on this WM_CHAR, so there it is passed on first.
+                        bool bBreakHere = Type.GetType("Mono.Runtime") != null;
+                        if (bBreakHere) base.WndProc(ref m);
                         if (this.mSpacing && this.CurrentColumn() == 0 && this.CurrentLineNumber() > 1)
                         {
                             cpCount = this.CurrentCharacter();
@@ -912,6 +916,7 @@ namespace DRAVOLIO.RichTextBox
                             this.SelectionStart = cpLast + editString.Length;
                             return;
                         }
+                        if (bBreakHere) return;
                     }
                     else if ((int) m.WParam == 9)
                     {
