@@ -90,7 +90,7 @@ namespace LEMAS
                 // Used both as the size declared to the brick and as the number of bytes to read.
                 long fileLength = fileInfo.Length;
                 //
-                string name = fileName.Substring(fileName.LastIndexOf('\\') + 1);
+                string name = fileName.Substring(fileName.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                 //
                 //Control that file with the same name exists on the Brick
                 NxtFindFileReply? brickFileInfo = MemoryBrick.CommLink.FindFirst(name);

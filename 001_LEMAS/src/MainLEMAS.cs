@@ -906,10 +906,10 @@ namespace LEMAS
             }
             else
             {
-                // The current path is split at its last backslash. For example, "C:\w\r.nxc" opens
+                // The current path is split at its last directory separator. For example, "C:\w\r.nxc" opens
                 // the dialog in "C:\w" with "r.nxc" filled in.
-                sfd.InitialDirectory = dravolioRtb.FileName.Substring(0, dravolioRtb.FileName.LastIndexOf('\\'));
-                sfd.FileName = dravolioRtb.FileName.Substring(dravolioRtb.FileName.LastIndexOf('\\') + 1);
+                sfd.InitialDirectory = dravolioRtb.FileName.Substring(0, dravolioRtb.FileName.LastIndexOf(Path.DirectorySeparatorChar));
+                sfd.FileName = dravolioRtb.FileName.Substring(dravolioRtb.FileName.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
             }
             sfd.DefaultExt = "*.nxc";
@@ -1092,8 +1092,8 @@ namespace LEMAS
                 else
                 {
                     // The help file must sit beside the executable: the path is cut after the last
-                    // backslash and the file name appended.
-                    mHelpProcess = Process.Start(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf('\\') + 1) + "nxc_api.chm");
+                    // directory separator and the file name appended.
+                    mHelpProcess = Process.Start(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar) + 1) + "nxc_api.chm");
                 }
                 statusDescription.Text = "Ready";
                 statusDescription.ForeColor = sbReady;
@@ -1113,7 +1113,7 @@ namespace LEMAS
             try
             {
                 // open file in reader
-                Process.Start(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf('\\') + 1) + "NXC_Guide.pdf");
+                Process.Start(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar) + 1) + "NXC_Guide.pdf");
                 statusDescription.Text = "Ready";
                 statusDescription.ForeColor = sbReady;
             }
@@ -1121,7 +1121,7 @@ namespace LEMAS
             {
                 statusDescription.Text = "NXC help display error";
                 statusDescription.ForeColor = sbError;
-                MessageBox.Show("Error opening file: " + Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf('\\') + 1) + "NXC_Guide.pdf", "PDF file error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Error opening file: " + Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar) + 1) + "NXC_Guide.pdf", "PDF file error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -1133,7 +1133,7 @@ namespace LEMAS
             try
             {
                 // open file in reader
-                Process.Start(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf('\\') + 1) + "NXC_tutorial.pdf");
+                Process.Start(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar) + 1) + "NXC_tutorial.pdf");
                 statusDescription.Text = "Ready";
                 statusDescription.ForeColor = sbReady;
             }
@@ -1141,7 +1141,7 @@ namespace LEMAS
             {
                 statusDescription.Text = "NXC help display error";
                 statusDescription.ForeColor = sbError;
-                MessageBox.Show("Error opening file: " + Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf('\\') + 1) + "NXC_tutorial.pdf", "PDF file error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Error opening file: " + Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar) + 1) + "NXC_tutorial.pdf", "PDF file error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -1435,7 +1435,7 @@ namespace LEMAS
                 if (Download(fileName, true))
                 {
                     ReadListOfBrickPrograms();
-                    string fn = fileName.Substring(fileName.LastIndexOf('\\') + 1);
+                    string fn = fileName.Substring(fileName.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                     // List entries carry no extension, so the bare name is looked up; "robot.rxe"
                     // selects "robot". IndexOf gives -1 when the name is missing, which leaves
                     // nothing selected.
@@ -1483,7 +1483,7 @@ namespace LEMAS
                     // The list is reread after the download so the new program can be selected and
                     // started by name.
                     ReadListOfBrickPrograms();
-                    string fn = fileName.Substring(fileName.LastIndexOf('\\') + 1);
+                    string fn = fileName.Substring(fileName.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                     ltsPrograms.SelectedIndex = ltsPrograms.Items.IndexOf(fn.Substring(0, fn.LastIndexOf('.')));
                     try
                     {
@@ -1541,7 +1541,7 @@ namespace LEMAS
                 // The last four characters are swapped for ".rxe" to suggest the compiled file:
                 // "C:\w\r.nxc" gives "C:\w\r.rxe".
                 ofd.FileName = dravolioRtb.FileName.Substring(0, dravolioRtb.FileName.Length-4) + ".rxe";
-                ofd.InitialDirectory = dravolioRtb.FileName.Substring(0, dravolioRtb.FileName.LastIndexOf('\\'));
+                ofd.InitialDirectory = dravolioRtb.FileName.Substring(0, dravolioRtb.FileName.LastIndexOf(Path.DirectorySeparatorChar));
             }
             ofd.Filter = "Pliki programów (*.rxe)|*.rxe|Wszystkie pliki|*.*";
             ofd.Title = "Download file to the Brick";
@@ -1727,10 +1727,10 @@ namespace LEMAS
             try
             {
                 // The memory window gets the folder of the current file, with its trailing
-                // backslash: "C:\w\r.nxc" gives "C:\w\". A null file name throws and falls back to
+                // directory separator: "C:\w\r.nxc" gives "C:\w\". A null file name throws and falls back to
                 // "c:\". An empty file name gives an empty path, since LastIndexOf returns -1 and
                 // the substring is then empty.
-                path = path.Substring(0, path.LastIndexOf('\\') + 1);
+                path = path.Substring(0, path.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             }
             catch
             {
@@ -1833,7 +1833,7 @@ namespace LEMAS
                 string errFileName = dravolioRtb.FileName.Replace(".nxc", ".txt");
 
 
-                string cmp = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf('\\')) + "\\nbc.exe";
+                string cmp = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar)) + "\\nbc.exe";
                 Process p;
 
                 try
@@ -1916,7 +1916,7 @@ namespace LEMAS
 
             long fileSize = fi.Length;
             // name only
-            string sourceName = sourceFile.Substring(sourceFile.LastIndexOf('\\') + 1);
+            string sourceName = sourceFile.Substring(sourceFile.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
             // The brick stores files by bare name, so a file with the same name is looked for
             // first. The user must agree before it is deleted and replaced.
@@ -2047,7 +2047,7 @@ namespace LEMAS
 
             long fileSize = fi.Length;
             // name only
-            string sourceName = sourceFile.Substring(sourceFile.LastIndexOf('\\') + 1);
+            string sourceName = sourceFile.Substring(sourceFile.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
             NxtFindFileReply? files = brick.CommLink.FindFirst(sourceName);
             if (files.Value.FileFound)
