@@ -610,6 +610,9 @@ namespace LEMAS
             //
             // listFiles
             //
+            // The colours Windows gives a list box whatever the form's ForeColor; Mono takes the form's.
+            this.listFiles.BackColor = SystemColors.Window;
+            this.listFiles.ForeColor = SystemColors.WindowText;
             this.listFiles.FormattingEnabled = true;
             this.listFiles.ItemHeight = 16;
             this.listFiles.Location = new Point(0, 35);
