@@ -59,7 +59,7 @@ namespace LEMAS.Tests
         {
             Field<ListBox>("listFiles").SelectedItem = "log.rdt";
 
-            Lemas.Answering(delegate(Form form) { ((Button) form.AcceptButton).PerformClick(); },
+            lemas.Answering(delegate(Form form) { ((Button) form.AcceptButton).PerformClick(); },
                 delegate { Lemas.Call(memory, "tsUploadFile_Click"); });
 
             Assert.Equal(datalog, File.ReadAllBytes(Path.Combine(lemas.Folder, "log.rdt")));
@@ -69,7 +69,7 @@ namespace LEMAS.Tests
         public void DeleteRefusesATypeItMayNotDelete()
         {
             Field<ListBox>("listFiles").SelectedItem = "firmware.rfw";
-            Lemas.Answering(DialogResult.OK, delegate { Lemas.Call(memory, "tsDeleteFile_Click"); });
+            lemas.Answering(DialogResult.OK, delegate { Lemas.Call(memory, "tsDeleteFile_Click"); });
             Assert.True(File.Exists(Path.Combine(lemas.Brick, "firmware.rfw")));
 
             Field<ListBox>("listFiles").SelectedItem = "tune.rso";

@@ -20,6 +20,9 @@ namespace LEMAS.Tests
         public readonly StringWriter Console = new StringWriter();
         private readonly TextWriter consoleOut = System.Console.Out;
         private MainLEMAS main;
+        private readonly Timer dialogs = new Timer();
+        private int answering;
+        private string unexpected = "";
 
         public Lemas()
         {
@@ -27,6 +30,15 @@ namespace LEMAS.Tests
             Directory.CreateDirectory(Brick);
             Environment.SetEnvironmentVariable("NXT_BRICKS", Path.Combine(Folder, "bricks"));
             System.Console.SetOut(Console);
+            dialogs.Interval = 100;
+            dialogs.Tick += delegate {
+                Form modal = Modal();
+                if (answering == 0 && modal != null) {
+                    unexpected += " \"" + modal.Text + "\"";
+                    modal.DialogResult = DialogResult.Cancel;
+                }
+            };
+            dialogs.Start();
         }
 
         public MainLEMAS Start(string document)
@@ -87,37 +99,47 @@ namespace LEMAS.Tests
 
         /// <summary>
         /// Runs action; each modal window it opens is handed to answer from a timer, which closes it.
+        /// A modal window that no test answers is closed by the timer of the fixture, and fails the test.
         /// </summary>
-        public static void Answering(Action<Form> answer, Action action)
+        public void Answering(Action<Form> answer, Action action)
         {
             Timer timer = new Timer();
             timer.Interval = 100;
             timer.Tick += delegate {
-                foreach (Form form in Application.OpenForms) {
-                    if (form.Modal) {
-                        answer(form);
-                        return;
-                    }
-                }
+                Form modal = Modal();
+                if (modal != null) answer(modal);
             };
+            answering++;
             timer.Start();
             try {
                 action();
             } finally {
                 timer.Dispose();
+                answering--;
             }
         }
 
-        public static void Answering(DialogResult result, Action action)
+        public void Answering(DialogResult result, Action action)
         {
             Answering(delegate(Form form) { form.DialogResult = result; }, action);
         }
 
+        private static Form Modal()
+        {
+            Form modal = null;
+            foreach (Form form in Application.OpenForms) {
+                if (form.Modal) modal = form;
+            }
+            return modal;
+        }
+
         public void Dispose()
         {
+            dialogs.Dispose();
             System.Console.SetOut(consoleOut);
             if (main != null) main.Dispose();
             Directory.Delete(Folder, true);
+            if (unexpected != "") throw new Xunit.Sdk.XunitException("Unexpected dialogs:" + unexpected);
         }
     }
 }

@@ -68,7 +68,7 @@ namespace LEMAS.Tests
 
             lemas.Editor.Text = "task main()\n{\n    Wait(;\n}\n";
             lemas.Editor.Modified = true;
-            Lemas.Answering(DialogResult.No, delegate { lemas.Click("Build_Click"); });
+            lemas.Answering(DialogResult.No, delegate { lemas.Click("Build_Click"); });
             Assert.Equal("Compilation Error", lemas.Status("statusDescription"));
             Assert.NotEqual(0, new FileInfo(Path.Combine(lemas.Folder, "robot.txt")).Length);
         }
@@ -85,7 +85,7 @@ namespace LEMAS.Tests
             Assert.Equal(new object[] { "robot" }, lemas.Field<ToolStripComboBox>("ltsPrograms").Items.Cast());
 
             lemas.Field<ToolStripTextBox>("ltsPortNumber").Text = "7";
-            Lemas.Answering(DialogResult.OK, delegate { lemas.Click("ltsConnect_Click"); });
+            lemas.Answering(DialogResult.OK, delegate { lemas.Click("ltsConnect_Click"); });
             Assert.Null(lemas.Field<object>("brick"));
             Assert.Equal("No Brick", lemas.Status("statusBrick"));
         }
@@ -125,6 +125,22 @@ namespace LEMAS.Tests
         }
 
         [Fact]
+        public void BatteryTimerShowsTheLevelAndDropsABrickSwitchedOff()
+        {
+            lemas.Start(null);
+            lemas.Connect();
+
+            lemas.Click("timerBattery_Tick");
+            Assert.Equal(7400, lemas.Field<ToolStripProgressBar>("statusBattery").Value);
+
+            Directory.Delete(lemas.Brick);
+            lemas.Click("timerBattery_Tick");
+            lemas.Click("MainLEMAS_Paint");
+            Assert.Null(lemas.Field<object>("brick"));
+            Assert.False(lemas.Field<ToolStripButton>("ltsRun").Enabled);
+        }
+
+        [Fact]
         public void OptionsOkStoresTheValuesAndAppliesThem()
         {
             lemas.Start(null);
@@ -132,10 +148,10 @@ namespace LEMAS.Tests
             int spaces = settings.SpacesPerTab;
             bool complete = settings.AutomaticAutoComplete, help = settings.AutomaticDescription;
             try {
-                Lemas.Answering(delegate(Form form) {
+                lemas.Answering(delegate(Form form) {
                     Options options = (Options) form;
                     options.optionsEditorSpacesPerTab.Text = "abc";
-                    Lemas.Answering(DialogResult.OK, delegate { ((Button) options.AcceptButton).PerformClick(); });
+                    lemas.Answering(DialogResult.OK, delegate { ((Button) options.AcceptButton).PerformClick(); });
                     Assert.True(options.Visible);
                     options.optionsEditorSpacesPerTab.Text = "2";
                     options.optionsEditorAutomaticAutoCompleteForm.Checked = !complete;

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace LEMAS.Tests
@@ -46,6 +48,20 @@ namespace LEMAS.Tests
             navigate.FwdRev = false;
             navigate.LeftRight = true;
             Assert.Equal("COM1: motor B power 75\nCOM1: motor C power -75\n", Drive("btLeft_MouseDown"));
+        }
+
+        [Fact]
+        public void ArrowKeysDriveWhileHeld()
+        {
+            navigate.Show();
+            lemas.Console.GetStringBuilder().Clear();
+            Message key = new Message();
+            object[] args = { key, Keys.Down };
+            typeof(Navigate).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(navigate, args);
+            Assert.Equal("COM1: motor B power -75\nCOM1: motor C power -75\n", lemas.Console.ToString().Replace("\r", ""));
+
+            typeof(Navigate).GetMethod("Navigate_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(navigate, new object[] { null, new KeyEventArgs(Keys.Down) });
+            Assert.EndsWith("COM1: motor B power 0\nCOM1: motor C power 0\n", lemas.Console.ToString().Replace("\r", ""));
         }
 
         [Fact]
