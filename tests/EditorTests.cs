@@ -43,12 +43,15 @@ namespace LEMAS.Tests
             form.Dispose();
         }
 
+        private void Send(int msg, int key)
+        {
+            object[] args = { Message.Create(rtb.Handle, msg, (IntPtr) key, IntPtr.Zero) };
+            typeof(RenmeVan).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(rtb, args);
+        }
+
         private void Type(string keys)
         {
-            foreach (char c in keys) {
-                object[] args = { Message.Create(rtb.Handle, WM_CHAR, (IntPtr) c, IntPtr.Zero) };
-                typeof(RenmeVan).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(rtb, args);
-            }
+            foreach (char c in keys) Send(WM_CHAR, c);
         }
 
         private Color ColorAt(string text)
@@ -122,6 +125,17 @@ namespace LEMAS.Tests
             Assert.Equal("task main()\n{\n   ", rtb.Text);
             Type("}");
             Assert.Equal("task main()\n{\n}", rtb.Text);
+        }
+
+        [Fact]
+        public void BackspaceInTheIndentTakesATabAway()
+        {
+            rtb.Text = "{\n        x";
+            rtb.Select(10, 0);
+
+            Send(0x0100, 8);
+            Type("\b");
+            Assert.Equal("{\n    x", rtb.Text);
         }
 
         [Fact]

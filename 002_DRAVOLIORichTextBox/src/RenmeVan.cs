@@ -48,6 +48,7 @@ namespace DRAVOLIO.RichTextBox
         private Stack mRedoStack    = new Stack();
         private bool mIsUndo        = false;
         private bool mRefreshOnly = false;
+        private bool mBackspaceDone = false;
 
         /// <summary>
         /// A full text snapshot plus the scroll position and caret, restored together.
@@ -803,6 +804,7 @@ namespace DRAVOLIO.RichTextBox
                                 this.mParsing = false;
 
                                 Win32.LockWindowUpdate(new IntPtr(0));
+                                this.mBackspaceDone = true;
                                 return;
                             }
                         }
@@ -814,6 +816,12 @@ namespace DRAVOLIO.RichTextBox
                         Win32.SendMessage(this.Parent.Handle, 0x000F, 0, IntPtr.Zero);
                     break;
                 case (int) Win32.Msgs.WM_CHAR:
+                    // The backspace that took an indent away on WM_KEYDOWN is not passed on: Mono's text
+                    // box would delete one more character on its WM_CHAR, which Windows' RichEdit ignores.
+                    if ((int) m.WParam == 8 && this.mBackspaceDone) {
+                        this.mBackspaceDone = false;
+                        return;
+                    }
                     if (this.mAutoCompleteShown) {
                         // A separator typed while the list is open accepts the selected item, then
                         // closes the list.
