@@ -43,15 +43,9 @@ namespace LEMAS.Tests
             form.Dispose();
         }
 
-        private void Send(int msg, int key)
-        {
-            object[] args = { Message.Create(rtb.Handle, msg, (IntPtr) key, IntPtr.Zero) };
-            typeof(RenmeVan).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(rtb, args);
-        }
-
         private void Type(string keys)
         {
-            foreach (char c in keys) Send(WM_CHAR, c);
+            foreach (char c in keys) Lemas.Send(rtb, WM_CHAR, c);
         }
 
         private Color ColorAt(string text)
@@ -133,7 +127,7 @@ namespace LEMAS.Tests
             rtb.Text = "{\n        x";
             rtb.Select(10, 0);
 
-            Send(0x0100, 8);
+            Lemas.Send(rtb, 0x0100, 8);
             Type("\b");
             Assert.Equal("{\n    x", rtb.Text);
         }

@@ -90,6 +90,15 @@ namespace LEMAS.Tests
         }
 
         /// <summary>
+        /// Hands the editor a key message as its window would.
+        /// </summary>
+        public static void Send(RenmeVan editor, int msg, int key)
+        {
+            object[] args = { Message.Create(editor.Handle, msg, (IntPtr) key, IntPtr.Zero) };
+            typeof(RenmeVan).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, args);
+        }
+
+        /// <summary>
         /// Calls an event handler of form with no sender and no arguments.
         /// </summary>
         public static void Call(object form, string handler)

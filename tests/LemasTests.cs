@@ -35,8 +35,7 @@ namespace LEMAS.Tests
 
             editor.Text = "LocationType loc;\nloc";
             editor.Select(editor.Text.Length, 0);
-            object[] args = { Message.Create(editor.Handle, 0x0102, (IntPtr) '.', IntPtr.Zero) };
-            typeof(RenmeVan).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(editor, args);
+            Lemas.Send(editor, 0x0102, '.');
             AutoCompleteForm list = (AutoCompleteForm) typeof(RenmeVan).GetField("mAutoCompleteForm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(editor);
             Assert.True(list.Visible);
             Assert.Equal(2, list.ItemsCount());
