@@ -133,6 +133,18 @@ namespace LEMAS.Tests
         }
 
         [Fact]
+        public void TabIndentsWithSpacesOnly()
+        {
+            rtb.SpacesPerTab = 2;
+            rtb.Text = "{\nx";
+            rtb.Select(2, 0);
+
+            Lemas.Send(rtb, 0x0100, 9);
+            Type("\t");
+            Assert.Equal("{\n  x", rtb.Text);
+        }
+
+        [Fact]
         public void OpenBracketShowsUsageWithTheCurrentParameterMarked()
         {
             AutoHelperForm helper = (AutoHelperForm) typeof(RenmeVan).GetField("mAutoHelper", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(rtb);

@@ -90,12 +90,23 @@ namespace LEMAS.Tests
         }
 
         /// <summary>
-        /// Hands the editor a key message as its window would.
+        /// Hands a control a key message as its window would.
         /// </summary>
-        public static void Send(RenmeVan editor, int msg, int key)
+        public static void Send(Control control, int msg, int key)
         {
-            object[] args = { Message.Create(editor.Handle, msg, (IntPtr) key, IntPtr.Zero) };
-            typeof(RenmeVan).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, args);
+            object[] args = { Message.Create(control.Handle, msg, (IntPtr) key, IntPtr.Zero) };
+            typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, args);
+        }
+
+        /// <summary>
+        /// Handles the messages that are pending or arrive within a moment, as the program's loop would.
+        /// </summary>
+        public static void Handle()
+        {
+            for (int i = 0; i < 20; i++) {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
         }
 
         /// <summary>

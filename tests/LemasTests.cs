@@ -44,6 +44,20 @@ namespace LEMAS.Tests
         }
 
         [Fact]
+        public void TypingUpdatesTheStatusBarAndUndo()
+        {
+            lemas.Start(lemas.Write("robot.nxc", Good));
+            lemas.Editor.Select(4, 0);
+            Lemas.Handle();
+
+            Lemas.Send(lemas.Editor, 0x0102, 'x');
+            Lemas.Handle();
+
+            Assert.EndsWith("Col 5", lemas.Status("statusPositionInfo"));
+            Assert.True(lemas.Field<ToolStripMenuItem>("menuEditUndo").Enabled);
+        }
+
+        [Fact]
         public void DocumentGivenAtStartIsLoadedAndTitled()
         {
             string robot = lemas.Write("robot.nxc", Good);
@@ -105,6 +119,29 @@ namespace LEMAS.Tests
         }
 
         [Fact]
+        public void PortBoxKeepsTheFocusUntilEnterConnectsAndADialogHandsItBack()
+        {
+            lemas.Start(null);
+            ToolStripTextBox port = lemas.Field<ToolStripTextBox>("ltsPortNumber");
+            port.Text = "7";
+            Lemas.Handle();
+
+            lemas.Click("menuLegoConnect_Click");
+            lemas.Editor.Invalidate();
+            Lemas.Handle();
+            Assert.True(port.Focused);
+
+            Lemas.Send(port.TextBox, 0x0102, '1');
+            Lemas.Send(port.TextBox, 0x0102, '\r');
+            Assert.Equal("NXT", lemas.Status("statusBrick"));
+            Assert.True(lemas.Editor.Focused);
+
+            lemas.Answering(DialogResult.Cancel, delegate { lemas.Click("menuEditOptions_Click"); });
+            Lemas.Handle();
+            Assert.True(lemas.Editor.Focused);
+        }
+
+        [Fact]
         public void RunStopAndDeleteTheSelectedProgram()
         {
             File.WriteAllText(ProgramOnBrick("robot.rxe"), "rxe");
@@ -137,6 +174,21 @@ namespace LEMAS.Tests
             lemas.Click("MainLEMAS_Paint");
             Assert.Null(lemas.Field<object>("brick"));
             Assert.False(lemas.Field<ToolStripButton>("ltsRun").Enabled);
+        }
+
+        [Fact]
+        public void BatteryTickAfterAFailedCommandLeavesNoBrickAndConnectWorks()
+        {
+            lemas.Start(null);
+            lemas.Connect();
+
+            lemas.Answering(DialogResult.OK, delegate { lemas.Click("Run_Click"); });
+            lemas.Click("timerBattery_Tick");
+            Assert.Equal("No Brick", lemas.Status("statusBrick"));
+            Assert.False(lemas.Field<Timer>("timerBattery").Enabled);
+
+            lemas.Connect();
+            Assert.Equal("NXT", lemas.Status("statusBrick"));
         }
 
         [Fact]

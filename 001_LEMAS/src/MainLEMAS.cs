@@ -1213,13 +1213,13 @@ namespace LEMAS
                 }
                 catch
                 {
-                    // Any communication failure stops polling and drops the connection completely.
-                    // Reconnecting restarts the timer.
+                    // Any communication failure, or a brick that an error path has dropped already,
+                    // stops polling and drops the connection completely. Reconnecting restarts the timer.
                     statusBattery.Value = statusBattery.Minimum;
                     statusBattery.Enabled = false;
                     timerBattery.Stop();
-                    brick.CommLink.Disconnect();
-                    brick.Disconnect();
+                    brick?.CommLink.Disconnect();
+                    brick?.Disconnect();
                     brick = null;
                     statusBrick.Text = "No Brick";
                     statusBattery.Enabled = false;

@@ -565,12 +565,13 @@ namespace DRAVOLIO.RichTextBox
             switch (m.Msg)
             {
                 // Painting is skipped while a render is in progress. Otherwise each paint also
-                // takes focus back to the editor.
+                // takes focus back to the editor; under Mono only when no control of its form holds
+                // the focus, as Mono's text box repaints when it loses the focus.
                 case (int) Win32.Msgs.WM_PAINT:
                     if (this.mParsing) {
                         return;
                     }
-                    this.Focus();
+                    if (Type.GetType("Mono.Runtime") == null || !this.FindForm().ContainsFocus) this.Focus();
                     base.WndProc(ref m);
                     return;
                 case (int) Win32.Msgs.WM_KEYDOWN:
@@ -770,6 +771,10 @@ namespace DRAVOLIO.RichTextBox
 						this.Redo();
 						Win32.SendMessage(this.Parent.Handle, 0x000F, 0, IntPtr.Zero);
 						return;
+					} else if ((int) m.WParam == 9 && Type.GetType("Mono.Runtime") != null) {
+                        // Mono's text box puts its own '\t' in on WM_KEYDOWN, so Tab is not passed on
+                        // there: the WM_CHAR 9 case indents with spaces, as it does after Windows' RichEdit.
+                        return;
 					} else if ((int) m.WParam == 8) {
                         if (this.Text.Length == 0) {
                             return;
