@@ -49,6 +49,9 @@ namespace DRAVOLIO.RichTextBox
         private bool mIsUndo        = false;
         private bool mRefreshOnly = false;
         private bool mBackspaceDone = false;
+        // Mono's text box handles some keys and repaints otherwise than Windows' RichEdit; WndProc
+        // tells the two apart by this.
+        private static readonly bool mMono = Type.GetType("Mono.Runtime") != null;
 
         /// <summary>
         /// A full text snapshot plus the scroll position and caret, restored together.
@@ -571,7 +574,7 @@ namespace DRAVOLIO.RichTextBox
                     if (this.mParsing) {
                         return;
                     }
-                    if (Type.GetType("Mono.Runtime") == null || !this.FindForm().ContainsFocus) this.Focus();
+                    if (!mMono || !this.FindForm().ContainsFocus) this.Focus();
                     base.WndProc(ref m);
                     return;
                 case (int) Win32.Msgs.WM_KEYDOWN:
@@ -771,7 +774,7 @@ namespace DRAVOLIO.RichTextBox
 						this.Redo();
 						Win32.SendMessage(this.Parent.Handle, 0x000F, 0, IntPtr.Zero);
 						return;
-					} else if ((int) m.WParam == 9 && Type.GetType("Mono.Runtime") != null) {
+					} else if ((int) m.WParam == 9 && mMono) {
                         // Mono's text box puts its own '\t' in on WM_KEYDOWN, so Tab is not passed on
                         // there: the WM_CHAR 9 case indents with spaces, as it does after Windows' RichEdit.
                         return;
@@ -860,7 +863,7 @@ namespace DRAVOLIO.RichTextBox
                     {
                         // Windows' RichEdit has put the line break in on WM_KEYDOWN already. Mono's
                         // text box puts it in on this WM_CHAR, so there it is passed on first.
-                        bool bBreakHere = Type.GetType("Mono.Runtime") != null;
+                        bool bBreakHere = mMono;
                         if (bBreakHere) base.WndProc(ref m);
                         if (this.mSpacing && this.CurrentColumn() == 0 && this.CurrentLineNumber() > 1)
                         {
