@@ -72,18 +72,23 @@ namespace LEMAS.Tests
         [Fact]
         public void BuildGivesTheProgramOrKeepsTheErrorFile()
         {
-            string robot = lemas.Write("robot.nxc", Good);
+            string robot = lemas.Write("Robot.NXC", Good);
             lemas.Start(robot);
 
             lemas.Click("Build_Click");
-            Assert.True(File.Exists(Path.Combine(lemas.Folder, "robot.rxe")));
-            Assert.False(File.Exists(Path.Combine(lemas.Folder, "robot.txt")));
+            Assert.Equal(Good, File.ReadAllText(robot));
+            Assert.True(File.Exists(Path.Combine(lemas.Folder, "Robot.rxe")));
+            Assert.False(File.Exists(Path.Combine(lemas.Folder, "Robot.txt")));
 
             lemas.Editor.Text = "task main()\n{\n    Wait(;\n}\n";
             lemas.Editor.Modified = true;
             lemas.Answering(DialogResult.No, delegate { lemas.Click("Build_Click"); });
             Assert.Equal("Compilation Error", lemas.Status("statusDescription"));
-            Assert.NotEqual(0, new FileInfo(Path.Combine(lemas.Folder, "robot.txt")).Length);
+            Assert.NotEqual(0, new FileInfo(Path.Combine(lemas.Folder, "Robot.txt")).Length);
+
+            // Open cancelled leaves an untitled document, which Build must save first.
+            lemas.Answering(DialogResult.Cancel, delegate { lemas.Click("Open_Click"); lemas.Click("Build_Click"); });
+            Assert.Equal("Compilation Error", lemas.Status("statusDescription"));
         }
 
         [Fact]
@@ -116,6 +121,24 @@ namespace LEMAS.Tests
             Assert.Equal("robot", lemas.Field<ToolStripComboBox>("ltsPrograms").Text);
             Assert.Contains("COM1: running robot.rxe", lemas.Console.ToString());
             Assert.Equal("Ready", lemas.Status("statusDescription"));
+
+            // A folder of the program's name makes the brick refuse the file; the brick is dropped.
+            File.Delete(ProgramOnBrick("robot.rxe"));
+            Directory.CreateDirectory(ProgramOnBrick("robot.rxe"));
+            lemas.Answering(DialogResult.OK, delegate { lemas.Click("BuildDownloadRun_Click"); });
+            Assert.Equal("Downloading file error", lemas.Status("statusDescription"));
+            Assert.Equal("No Brick", lemas.Status("statusBrick"));
+        }
+
+        [Fact]
+        public void DownloadAfterNewOffersNoFile()
+        {
+            lemas.Start(null);
+            lemas.Connect();
+            lemas.Click("New_Click");
+
+            lemas.Answering(DialogResult.Cancel, delegate { lemas.Click("Download_Click"); });
+            Assert.Equal("Operation canceled by the User", lemas.Status("statusDescription"));
         }
 
         [Fact]

@@ -147,6 +147,7 @@ namespace LEMAS
                 catch
                 {
                     MessageBox.Show("Error saving file: \n\n  " + fileName + "\n\nto the Brick!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    dTempR.Close();
                     HideListWindow(true);
                     bError = true;
                     return;
@@ -162,7 +163,7 @@ namespace LEMAS
                     if (handle.HasValue) MemoryBrick.CommLink.Write(handle.Value, buf);
                     // The handle is closed on the brick, and then the list is reloaded so the new
                     // file shows up.
-                    MemoryBrick.CommLink.Close(handle.Value);
+                    if (handle.HasValue) MemoryBrick.CommLink.Close(handle.Value);
                     //
                     dTempR.Close();
                     //
@@ -281,6 +282,7 @@ namespace LEMAS
                 catch
                 {
                     MessageBox.Show("Error opening file : \n\n  " + fileName + "\n\nfor reading!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    dTemp.Close();
                     HideListWindow(true);
                     bError = true;
                     return;
@@ -315,7 +317,7 @@ namespace LEMAS
                 }
                 // Runs after the loop whether or not every chunk was read. Failures inside the
                 // loop close the handles themselves and return.
-                MemoryBrick.CommLink.Close(brickRead.Value.handle);
+                if (brickRead.HasValue) MemoryBrick.CommLink.Close(brickRead.Value.handle);
                 dTemp.Close();
                 HideListWindow(false);
             }

@@ -151,7 +151,7 @@ namespace LEMAS
                             dravolioRtb.FunctionDescriptors.Add(new FunctionDescriptor(funcDesc[0], funcDesc[1], funcDesc[2]));
                         }
                     }
-
+                    f.Close();
                 }
             }
             catch
@@ -331,6 +331,7 @@ namespace LEMAS
                             dravolioRtb.SpecialAutoCompleteDescriptors.Add(new SpecialACTextDescriptor(funcDesc[0], funcDesc[1] + "\n" + funcDesc[2], GroupsOfText.FunctionDefinitions), false);
                         }
                     }
+                    f.Close();
                     // The function descriptors are added without a deferred refresh; only the
                     // autocomplete list needs rebuilding here.
                     dravolioRtb.SpecialAutoCompleteDescriptors.RefreshAllList();
@@ -1430,7 +1431,7 @@ namespace LEMAS
                 statusDescription.ForeColor = sbCommand;
                 // The compiled program lies beside the source with the extension .rxe. For
                 // example, "C:\w\robot.nxc" gives "C:\w\robot.rxe".
-                string fileName = dravolioRtb.FileName.Replace(".nxc", ".rxe");
+                string fileName = Path.ChangeExtension(dravolioRtb.FileName, ".rxe");
                 this.Refresh();
                 if (Download(fileName, true))
                 {
@@ -1447,7 +1448,7 @@ namespace LEMAS
                 else
                 {
                     ReadListOfBrickPrograms();
-                    ltsPrograms.SelectedIndex = 0;
+                    ltsPrograms.SelectedIndex = ltsPrograms.Items.Count > 0 ? 0 : -1;
 
                     statusDescription.Text = "Downloading file error";
                     statusDescription.ForeColor = sbError;
@@ -1474,7 +1475,7 @@ namespace LEMAS
                 statusDescription.Text = "Downloading program file";
                 statusDescription.ForeColor = sbCommand;
                 this.Refresh();
-                string fileName = dravolioRtb.FileName.Replace(".nxc", ".rxe");
+                string fileName = Path.ChangeExtension(dravolioRtb.FileName, ".rxe");
                 if (Download(fileName, true))
                 {
                     statusDescription.Text = "Starting program";
@@ -1508,7 +1509,7 @@ namespace LEMAS
                 else
                 {
                     ReadListOfBrickPrograms();
-                    ltsPrograms.SelectedIndex = 0;
+                    ltsPrograms.SelectedIndex = ltsPrograms.Items.Count > 0 ? 0 : -1;
 
                     statusDescription.Text = "Downloading file error";
                     statusDescription.ForeColor = sbError;
@@ -1531,7 +1532,7 @@ namespace LEMAS
             OpenFileDialog ofd = new OpenFileDialog();
             ofd.CheckFileExists = true;
             ofd.DefaultExt = "*.rxe";
-            if (dravolioRtb.FileName == null)
+            if (dravolioRtb.FileName == null || dravolioRtb.FileName == "")
             {
                 ofd.FileName = "";
                 ofd.InitialDirectory = "";
@@ -1801,7 +1802,7 @@ namespace LEMAS
             // Compiling works on the file on disk, so an unsaved or untitled document is saved
             // first. The loop repeats the save until it succeeds or the user picks Cancel, and
             // Cancel returns false without compiling.
-            if (dravolioRtb.FileName == null || dravolioRtb.Modified)
+            if (dravolioRtb.FileName == null || dravolioRtb.FileName == "" || dravolioRtb.Modified)
             {
                 statusDescription.Text = "Saving current project";
                 statusDescription.ForeColor = sbCommand;
@@ -1827,10 +1828,11 @@ namespace LEMAS
             // document is still modified.
             if (!dravolioRtb.Modified)
             {
-                // The output and error file names come from the source path. For example,
-                // "C:\w\r.nxc" gives the output "C:\w\r.rxe" and the error file "C:\w\r.txt".
-                string tryName = dravolioRtb.FileName.Replace(".nxc", ".rxe");
-                string errFileName = dravolioRtb.FileName.Replace(".nxc", ".txt");
+                // The output and error file names come from the source path with its extension
+                // changed. For example, "C:\w\r.nxc" gives the output "C:\w\r.rxe" and the error
+                // file "C:\w\r.txt".
+                string tryName = Path.ChangeExtension(dravolioRtb.FileName, ".rxe");
+                string errFileName = Path.ChangeExtension(dravolioRtb.FileName, ".txt");
 
 
                 string cmp = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar)) + "\\nbc.exe";
@@ -1980,6 +1982,7 @@ namespace LEMAS
                 statusDescription.Text = "Error saving file";
                 statusDescription.ForeColor = sbError;
                 MessageBox.Show("Error saving file: \n\n  " + sourceFile + "\n\nto the Brick!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                br.Close();
                 brick.CommLink.Disconnect();
                 brick.Disconnect();
                 brick = null;
@@ -2006,7 +2009,7 @@ namespace LEMAS
                 }
                 catch
                 {
-                    brick.CommLink.Close(error.Value);
+                    if (error.HasValue) brick.CommLink.Close(error.Value);
                     br.Close();
                     statusDescription.Text = "Error transfering file";
                     statusDescription.ForeColor = sbError;
@@ -2103,6 +2106,7 @@ namespace LEMAS
                 statusDescription.Text = "Error writing file";
                 statusDescription.ForeColor = sbError;
                 MessageBox.Show("Error saving file: \n\n  " + sourceFile + "\n\nto the Brick!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                br.Close();
                 brick.CommLink.Disconnect();
                 brick.Disconnect();
                 brick = null;
@@ -2126,7 +2130,7 @@ namespace LEMAS
                 }
                 catch
                 {
-                    brick.CommLink.Close(error.Value);
+                    if (error.HasValue) brick.CommLink.Close(error.Value);
                     br.Close();
                     statusDescription.Text = "File transfer error";
                     statusDescription.ForeColor = sbError;
