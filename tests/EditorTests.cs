@@ -69,6 +69,13 @@ namespace LEMAS.Tests
 
             Assert.Equal(Color.Blue.ToArgb(), ColorAt("task").ToArgb());
             Assert.Equal(rtb.ForeColor.ToArgb(), ColorAt("main").ToArgb());
+
+            rtb.SpecialTextDescriptors.Add(new SpecialTextDescriptor("ab", Color.Green, rtb.Font, DescriptorType.Word, DescriptorRecognition.ContainsFrom, GroupsOfText.KeyWords));
+            rtb.Text = "task xxabyy main";
+
+            Assert.Equal(rtb.ForeColor.ToArgb(), ColorAt("xx").ToArgb());
+            Assert.Equal(Color.Green.ToArgb(), ColorAt("abyy").ToArgb());
+            Assert.Equal(rtb.ForeColor.ToArgb(), ColorAt(" main").ToArgb());
         }
 
         [Fact]
@@ -105,6 +112,10 @@ namespace LEMAS.Tests
             rtb.Undo();
             Assert.Equal("int a;", rtb.Text);
             rtb.Redo();
+            Assert.Equal("int a; int b;", rtb.Text);
+
+            rtb.Text = "int a; int b; int c;";
+            rtb.Undo();
             Assert.Equal("int a; int b;", rtb.Text);
         }
 
@@ -156,6 +167,21 @@ namespace LEMAS.Tests
             Assert.StartsWith("void OnFwd(▐► byte outputs ◄▌, char pwr)", helper.description.Text);
             Type("1,");
             Assert.StartsWith("void OnFwd(byte outputs,▐►  char pwr ◄▌)", helper.description.Text);
+        }
+
+        [Fact]
+        public void ForcedListKeepsTheSettingAndAcceptsAnItemAtTheStart()
+        {
+            rtb.AutomaticComplete = false;
+            rtb.Text = " main";
+            rtb.Select(0, 0);
+
+            rtb.ShowAutoComplete(true);
+            Assert.False(rtb.AutomaticComplete);
+            Lemas.Send(rtb, 0x0100, (int) Keys.Down);
+            Lemas.Send(rtb, 0x0100, (int) Keys.Return);
+            Type("\r");
+            Assert.Equal("X main", rtb.Text);
         }
 
         [Fact]

@@ -49,6 +49,7 @@ namespace DRAVOLIO.RichTextBox
         private bool mIsUndo        = false;
         private bool mRefreshOnly = false;
         private bool mBackspaceDone = false;
+        private bool mReturnDone = false;
         // Mono's text box handles some keys and repaints otherwise than Windows' RichEdit; WndProc
         // tells the two apart by this.
         private static readonly bool mMono = Type.GetType("Mono.Runtime") != null;
@@ -420,7 +421,7 @@ namespace DRAVOLIO.RichTextBox
                                     int position = word.IndexOf(token);
                                     if (position != -1) {
                                         sb.Append(line.Substring(charCounter, position));
-                                        word = word.Substring(position + 1);
+                                        word = word.Substring(position);
                                         charCounter += position;
                                         b2 = true;
                                     } else {
@@ -628,6 +629,7 @@ namespace DRAVOLIO.RichTextBox
                                     this.AcceptAutoCompleteItem();
                                     this.OnTextChanged(null);
                                     this.mIgnoreLostFocus = false;
+                                    this.mReturnDone = key == Keys.Return;
                                     return;
                                 }
                                 this.HideAutoCompleteForm();
@@ -828,6 +830,11 @@ namespace DRAVOLIO.RichTextBox
                     // box would delete one more character on its WM_CHAR, which Windows' RichEdit ignores.
                     if ((int) m.WParam == 8 && this.mBackspaceDone) {
                         this.mBackspaceDone = false;
+                        return;
+                    }
+                    // Nor is the Return that accepted a completion: Mono's text box would put a line break in.
+                    if ((int) m.WParam == 13 && this.mReturnDone) {
+                        this.mReturnDone = false;
                         return;
                     }
                     if (this.mAutoCompleteShown) {
@@ -1298,6 +1305,7 @@ namespace DRAVOLIO.RichTextBox
             UndoRedoInfo info = (UndoRedoInfo) mRedoStack.Pop();
             this.Text = info.Text;
 			this.SelectionStart = info.CursorLocation;
+            this.mLastInfo = info;
             this.mIsUndo = false;
             this.mParsing = false;
             this.SetScrollPos(info.ScrollPos);
@@ -1602,7 +1610,7 @@ namespace DRAVOLIO.RichTextBox
             if (refreshList)
             {
                 this.mAutoCompleteForm.ClearList();
-                this.AutoCompleteFillItems(true);
+                this.AutoCompleteFillItems();
             }
             this.SetAutoCompleteSize();
             this.SetAutoCompleteLocation(true);
@@ -1836,7 +1844,7 @@ namespace DRAVOLIO.RichTextBox
         private bool AcceptAutoCompleteItem() {
             if (this.mAutoCompleteForm.SelectedItem == null) return false;
 
-            int spaceLastCharIndex = this.Text.LastIndexOfAny(this.mSeperators.GetAsCharArray(),
+            int spaceLastCharIndex = this.SelectionStart == 0 ? 0 : this.Text.LastIndexOfAny(this.mSeperators.GetAsCharArray(),
                                             Math.Min(this.SelectionStart, this.Text.Length) - 1) + 1;
             int spaceNextCharIndex = this.Text.IndexOfAny(this.mSeperators.GetAsCharArray(),
                                             this.SelectionStart);
