@@ -373,11 +373,11 @@ namespace DRAVOLIO.RichTextBox
                         }
                     } while (word.Length == 0);
 
-                    bool b = true;
+                    bool bPlain = true;
                     if (mSpecialTextDescriptors.Contains(word) || mSpecialTextDescriptors.ContainedIn(word)) {
                         foreach (SpecialTextDescriptor td in this.mSpecialTextDescriptors) {
                             string token = this.mCaseSesitive ? td.Token : td.Token.ToUpper();
-                            bool b2 = false;
+                            bool bMatch = false;
                             switch (td.DescriptorRecognition) {
                                 case DescriptorRecognition.WholeWord:
                                     if (word == token) {
@@ -391,28 +391,28 @@ namespace DRAVOLIO.RichTextBox
                                             string nextWords = line.Substring(charCounter + td.Token.Length);
                                             int szCharPos = nextWords.IndexOf(';');
                                             if (szCharPos >= 0) nextWords = nextWords.Substring(0, szCharPos);
-                                            string[] szNext = nextWords.Split(separators);
-                                            foreach (string sznext in szNext) {
-                                                if (sznext.Length > 0) {
-                                                    this.SpecialAutoCompleteDescriptors.Add(new SpecialACTextDescriptor(sznext, "User defined Variable\nType" + td.Token, GroupsOfText.UserDefined, td.Token));
+                                            string[] declaredNames = nextWords.Split(separators);
+                                            foreach (string declaredName in declaredNames) {
+                                                if (declaredName.Length > 0) {
+                                                    this.SpecialAutoCompleteDescriptors.Add(new SpecialACTextDescriptor(declaredName, "User defined Variable\nType" + td.Token, GroupsOfText.UserDefined, td.Token));
                                                 }
                                             }
                                         }
-                                        b2 = true;
+                                        bMatch = true;
                                     } else {
                                         continue;
                                     }
                                     break;
                                 case DescriptorRecognition.StartsWith:
                                     if (word.StartsWith(token)) {
-                                        b2 = true;
+                                        bMatch = true;
                                     } else {
                                         continue;
                                     }
                                     break;
                                 case DescriptorRecognition.Contains:
                                     if (word.IndexOf(token) != -1) {
-                                        b2 = true;
+                                        bMatch = true;
                                     } else {
                                         continue;
                                     }
@@ -423,17 +423,17 @@ namespace DRAVOLIO.RichTextBox
                                         sb.Append(line.Substring(charCounter, position));
                                         word = word.Substring(position);
                                         charCounter += position;
-                                        b2 = true;
+                                        bMatch = true;
                                     } else {
                                         continue;
                                     }
                                     break;
                             }
 
-                            if (b2 == false) {
+                            if (bMatch == false) {
                                 continue;
                             }
-							b = false;
+							bPlain = false;
 
                             switch (td.DescriptorType) {
                                 case DescriptorType.Word:
@@ -494,20 +494,20 @@ namespace DRAVOLIO.RichTextBox
                                     this.SetDefaultSettings(sb, this.colors, this.fonts);
                                     break;
                                 // A Number descriptor styles the word only if every character is
-                                // 0–9. Otherwise b is reset and the loop tries the next
+                                // 0–9. Otherwise bPlain is reset and the loop tries the next
                                 // descriptor.
                                 case DescriptorType.Number:
-                                    b2 = true;
+                                    bMatch = true;
                                     for (int c = 0; c < word.Length; c++) {
-                                        char chCharacter = word.ToCharArray()[c];
+                                        char chCharacter = word[c];
                                         if (!(chCharacter >= '0' && chCharacter <= '9')) {
-                                            b2 = false;
+                                            bMatch = false;
                                             break;
                                         }
                                     }
 
-                                    if (b2 == false) {
-                                        b = true;
+                                    if (bMatch == false) {
+                                        bPlain = true;
                                         continue;
                                     }
 
@@ -522,12 +522,12 @@ namespace DRAVOLIO.RichTextBox
 							break;
                         }
 
-                        if (b != true) {
+                        if (bPlain != true) {
                             continue;
                         }
                     }
 
-                    if (b == true) {
+                    if (bPlain == true) {
                         sb.Append(line.Substring(charCounter, word.Length));
                         charCounter += word.Length;
                     }
@@ -541,7 +541,7 @@ namespace DRAVOLIO.RichTextBox
             this.SelectionStart = originalSelectionStart;
             this.mParsing = false;
             this.SetScrollPos(originalScroll);
-			Win32.LockWindowUpdate(new IntPtr(0));
+			Win32.LockWindowUpdate(IntPtr.Zero);
 			this.Invalidate();
             if (this.mAutoCompleteShown == true) {
                 this.SetBestSelectedAutoCompleteItem();
@@ -564,7 +564,7 @@ namespace DRAVOLIO.RichTextBox
 
         protected override void WndProc(ref Message m) {
             string text;
-            int spacesBefore, currCI, cpCount, linesCount, cpLast, charCounter;
+            int spacesBefore, currCI, lineIndex, lineStart, lineEnd;
             string lastLine, currLine, editString;
             switch (m.Msg)
             {
@@ -579,8 +579,8 @@ namespace DRAVOLIO.RichTextBox
                     base.WndProc(ref m);
                     return;
                 case (int) Win32.Msgs.WM_KEYDOWN:
-                    // Insert (45) is swallowed, so the control stays in insert mode.
-                    if ((int)m.WParam == 45) { //insert key
+                    // Insert is swallowed, so the control stays in insert mode.
+                    if ((Keys)(int)m.WParam == Keys.Insert) {
                         return;
                     }
 
@@ -608,9 +608,8 @@ namespace DRAVOLIO.RichTextBox
 
                                     base.WndProc(ref m);
                                     this.SetBestSelectedAutoCompleteItem(true);
-                                    // 0x000F is WM_PAINT. Each of these sends makes the parent
-                                    // repaint.
-                                    Win32.SendMessage(this.Parent.Handle, 0x000F, 0, IntPtr.Zero);
+                                    // Each WM_PAINT sent to the parent makes it repaint.
+                                    Win32.SendMessage(this.Parent.Handle, (int) Win32.Msgs.WM_PAINT, 0, IntPtr.Zero);
                                     this.Focus();
                                     this.mIgnoreLostFocus = false;
                                     return;
@@ -678,7 +677,7 @@ namespace DRAVOLIO.RichTextBox
                                 return;
                         }
 
-                        if (((ushort)(int)m.WParam == this.SpacesAdd) || ((ushort)(int)m.WParam == this.SpacesRemove) || ((ushort)(int)m.WParam == 57)) {
+                        if (((int)m.WParam == this.SpacesAdd) || ((int)m.WParam == this.SpacesRemove) || (key == Keys.D9)) {
                             this.mIgnoreLostFocus = true;
                             if (this.mAutoCompleteForm.IsSelected())
                                 this.AcceptAutoCompleteItem();
@@ -689,8 +688,8 @@ namespace DRAVOLIO.RichTextBox
                     }
 
                     if (this.mAutoHelperShown) {
-                        // Ctrl+Right (39 is the Right arrow key) forces the completion list open.
-                        if ((int)m.WParam == 39 && ((ModifierKeys & Keys.Control) == Keys.Control || (ModifierKeys & Keys.LMenu) == Keys.LMenu)) {
+                        // Ctrl+Right forces the completion list open.
+                        if ((Keys)(int)m.WParam == Keys.Right && ((ModifierKeys & Keys.Control) == Keys.Control || (ModifierKeys & Keys.LMenu) == Keys.LMenu)) {
                             this.CompleteWord(true);
                         } else {
                             Keys key = (Keys)(int)m.WParam;
@@ -706,7 +705,7 @@ namespace DRAVOLIO.RichTextBox
                                 case Keys.Down:
                                     this.HideAutoHelperForm();
                                     base.WndProc(ref m);
-                                    Win32.SendMessage(this.Parent.Handle, 0x000F, 0, IntPtr.Zero);
+                                    Win32.SendMessage(this.Parent.Handle, (int) Win32.Msgs.WM_PAINT, 0, IntPtr.Zero);
                                     return;
                                 // Moving left over '(' leaves the call and hides the helper.
                                 // Crossing ',' moves to the previous parameter and re-highlights
@@ -717,7 +716,7 @@ namespace DRAVOLIO.RichTextBox
                                         if (this.Text[this.SelectionStart - 1] == '(') {
                                             base.WndProc(ref m);
                                             this.HideAutoHelperForm();
-                                            Win32.SendMessage(this.Parent.Handle, 0x000F, 0, IntPtr.Zero);
+                                            Win32.SendMessage(this.Parent.Handle, (int) Win32.Msgs.WM_PAINT, 0, IntPtr.Zero);
                                             return;
                                         } else if (this.Text[this.SelectionStart - 1] == ',') {
                                             base.WndProc(ref m);
@@ -741,7 +740,7 @@ namespace DRAVOLIO.RichTextBox
                                         if (this.Text[this.SelectionStart] == ')') {
                                             base.WndProc(ref m);
                                             this.HideAutoHelperForm();
-                                            Win32.SendMessage(this.Parent.Handle, 0x000F, 0, IntPtr.Zero);
+                                            Win32.SendMessage(this.Parent.Handle, (int) Win32.Msgs.WM_PAINT, 0, IntPtr.Zero);
                                             return;
                                         } else if (this.Text[this.SelectionStart] == ',') {
                                             base.WndProc(ref m);
@@ -764,23 +763,23 @@ namespace DRAVOLIO.RichTextBox
                         }
                     }
 
-                    if ((int)m.WParam == 39 && ((ModifierKeys & Keys.Control) == Keys.Control || (ModifierKeys & Keys.LMenu) == Keys.LMenu)) {
+                    if ((Keys)(int)m.WParam == Keys.Right && ((ModifierKeys & Keys.Control) == Keys.Control || (ModifierKeys & Keys.LMenu) == Keys.LMenu)) {
                         this.CompleteWord(true);
-                        Win32.SendMessage(this.Parent.Handle, 0x000F, 0, IntPtr.Zero);
+                        Win32.SendMessage(this.Parent.Handle, (int) Win32.Msgs.WM_PAINT, 0, IntPtr.Zero);
                         return;
-                    } else if ((int)m.WParam == 90 && (ModifierKeys & Keys.Control) == Keys.Control && (ModifierKeys & Keys.Alt) != Keys.Alt && (ModifierKeys & Keys.Shift) != Keys.Shift) {
+                    } else if ((Keys)(int)m.WParam == Keys.Z && (ModifierKeys & Keys.Control) == Keys.Control && (ModifierKeys & Keys.Alt) != Keys.Alt && (ModifierKeys & Keys.Shift) != Keys.Shift) {
 						this.Undo();
-						Win32.SendMessage(this.Parent.Handle, 0x000F, 0, IntPtr.Zero);
+						Win32.SendMessage(this.Parent.Handle, (int) Win32.Msgs.WM_PAINT, 0, IntPtr.Zero);
 						return;
-					} else if ((int)m.WParam == 89 && (ModifierKeys & Keys.Control) == Keys.Control) {
+					} else if ((Keys)(int)m.WParam == Keys.Y && (ModifierKeys & Keys.Control) == Keys.Control) {
 						this.Redo();
-						Win32.SendMessage(this.Parent.Handle, 0x000F, 0, IntPtr.Zero);
+						Win32.SendMessage(this.Parent.Handle, (int) Win32.Msgs.WM_PAINT, 0, IntPtr.Zero);
 						return;
-					} else if ((int) m.WParam == 9 && mMono) {
+					} else if ((Keys)(int) m.WParam == Keys.Tab && mMono) {
                         // Mono's text box puts its own '\t' in on WM_KEYDOWN, so Tab is not passed on
                         // there: the WM_CHAR 9 case indents with spaces, as it does after Windows' RichEdit.
                         return;
-					} else if ((int) m.WParam == 8) {
+					} else if ((Keys)(int) m.WParam == Keys.Back) {
                         if (this.Text.Length == 0) {
                             return;
                         }
@@ -813,7 +812,7 @@ namespace DRAVOLIO.RichTextBox
 
                                 this.mParsing = false;
 
-                                Win32.LockWindowUpdate(new IntPtr(0));
+                                Win32.LockWindowUpdate(IntPtr.Zero);
                                 this.mBackspaceDone = true;
                                 return;
                             }
@@ -822,8 +821,8 @@ namespace DRAVOLIO.RichTextBox
                     break;
                 case (int) Win32.Msgs.WM_KEYUP:
                     // Releasing Up, Down, PageUp, PageDown, Left or Right repaints the parent.
-                    if (((int) m.WParam == 38) || ((int) m.WParam == 40) || ((int) m.WParam == 33) || ((int) m.WParam == 34) || ((int) m.WParam == 37) || ((int) m.WParam == 39))
-                        Win32.SendMessage(this.Parent.Handle, 0x000F, 0, IntPtr.Zero);
+                    if (((Keys)(int) m.WParam == Keys.Up) || ((Keys)(int) m.WParam == Keys.Down) || ((Keys)(int) m.WParam == Keys.PageUp) || ((Keys)(int) m.WParam == Keys.PageDown) || ((Keys)(int) m.WParam == Keys.Left) || ((Keys)(int) m.WParam == Keys.Right))
+                        Win32.SendMessage(this.Parent.Handle, (int) Win32.Msgs.WM_PAINT, 0, IntPtr.Zero);
                     break;
                 case (int) Win32.Msgs.WM_CHAR:
                     // The backspace that took an indent away on WM_KEYDOWN is not passed on: Mono's text
@@ -840,7 +839,7 @@ namespace DRAVOLIO.RichTextBox
                     if (this.mAutoCompleteShown) {
                         // A separator typed while the list is open accepts the selected item, then
                         // closes the list.
-                        if (this.mSeperators.Contains((char) m.WParam.GetHashCode())) {
+                        if (this.mSeperators.Contains((char) (int) m.WParam)) {
                             if (this.mAutoCompleteForm.SelectedItem != null) {
                                 this.AcceptAutoCompleteItem();
                             }
@@ -855,7 +854,7 @@ namespace DRAVOLIO.RichTextBox
                             case ')':
                                 this.HideAutoHelperForm();
                                 base.WndProc(ref m);
-                                Win32.SendMessage(this.Parent.Handle, 0x000F, 0, IntPtr.Zero);
+                                Win32.SendMessage(this.Parent.Handle, (int) Win32.Msgs.WM_PAINT, 0, IntPtr.Zero);
                                 return;
                             case '(':
                                 this.SetAutoHelperText();
@@ -874,13 +873,12 @@ namespace DRAVOLIO.RichTextBox
                         if (bBreakHere) base.WndProc(ref m);
                         if (this.mSpacing && this.CurrentColumn() == 0 && this.CurrentLineNumber() > 1)
                         {
-                            cpCount = this.CurrentCharacter();
-                            linesCount = this.GetLineFromCharIndex(cpCount);
-                            lastLine = this.Lines[linesCount - 1];
-                            currLine = this.Lines[linesCount];
+                            lineIndex = this.GetLineFromCharIndex(this.CurrentCharacter());
+                            lastLine = this.Lines[lineIndex - 1];
+                            currLine = this.Lines[lineIndex];
 
-                            cpLast = this.GetFirstCharIndexFromLine(linesCount);
-                            charCounter = cpLast + currLine.Length;
+                            lineStart = this.GetFirstCharIndexFromLine(lineIndex);
+                            lineEnd = lineStart + currLine.Length;
 
                             if (currLine.Length > 0) {
                                 currLine = currLine.TrimStart(' ');
@@ -929,14 +927,14 @@ namespace DRAVOLIO.RichTextBox
                             Win32.LockWindowUpdate(this.Handle);
 
                             this.mParsing = true;
-                            this.SelectionStart = cpLast;
-                            this.SelectionLength = charCounter - cpLast;
+                            this.SelectionStart = lineStart;
+                            this.SelectionLength = lineEnd - lineStart;
                             this.SelectedText = editString + currLine;
                             this.mParsing = false;
 
-                            Win32.LockWindowUpdate(new IntPtr(0));
+                            Win32.LockWindowUpdate(IntPtr.Zero);
 
-                            this.SelectionStart = cpLast + editString.Length;
+                            this.SelectionStart = lineStart + editString.Length;
                             return;
                         }
                         if (bBreakHere) return;
@@ -960,7 +958,7 @@ namespace DRAVOLIO.RichTextBox
                         if (this.SelectedText.IndexOf("\n") >= 0) {
                             this.SelectedText = this.SelectedText.Replace("\n", "\n" + editString);
                             this.mParsing = false;
-                            Win32.LockWindowUpdate(new IntPtr(0));
+                            Win32.LockWindowUpdate(IntPtr.Zero);
                             // The edits above ran with rendering suppressed. This call records
                             // them as one undo step and re-colours.
                             OnTextChanged(null);
@@ -970,12 +968,12 @@ namespace DRAVOLIO.RichTextBox
                         }
                         else {
                             this.mParsing = false;
-                            Win32.LockWindowUpdate(new IntPtr(0));
+                            Win32.LockWindowUpdate(IntPtr.Zero);
                             OnTextChanged(null);
                         }
                         return;
                     }
-                    else if ((ushort) (int) m.WParam == this.mSpacesRemove)
+                    else if ((int) m.WParam == this.mSpacesRemove)
                     {
                         if (this.mSpacing)
                         {
@@ -1002,14 +1000,14 @@ namespace DRAVOLIO.RichTextBox
 
                                 int indentationPreviousLevel = 0;
 
-                                string text3 = this.Lines[this.GetLineFromCharIndex(ci)];
+                                string openingLine = this.Lines[this.GetLineFromCharIndex(ci)];
 
-                                if (text3.Length > 0) {
-                                    indentationPreviousLevel = text3.Length - text3.TrimStart(' ').Length;
+                                if (openingLine.Length > 0) {
+                                    indentationPreviousLevel = openingLine.Length - openingLine.TrimStart(' ').Length;
                                 }
 
-                                cpCount = this.GetLineFromCharIndex(currCI);
-                                currLine = this.Lines[cpCount];
+                                lineIndex = this.GetLineFromCharIndex(currCI);
+                                currLine = this.Lines[lineIndex];
                                 // The caret is shifted by (new indent − old indent). For example,
                                 // with the caret after "        }" at 9 and a target indent of 4,
                                 // the caret ends at 5.
@@ -1017,13 +1015,13 @@ namespace DRAVOLIO.RichTextBox
                                 currLine = currLine.TrimStart(' ');
                                 selectIteratorEnd += currLine.Length;
 
-                                string sA = new String(' ', indentationPreviousLevel);
+                                string indentation = new String(' ', indentationPreviousLevel);
                                 selectIteratorEnd += indentationPreviousLevel;
 
-                                string left = this.Text.Substring(0, this.GetFirstCharIndexFromLine(cpCount));
+                                string left = this.Text.Substring(0, this.GetFirstCharIndexFromLine(lineIndex));
                                 string right = "";
 
-                                if (this.Lines.Length > cpCount + 1) {
+                                if (this.Lines.Length > lineIndex + 1) {
                                     // right begins one character before the next line, so it keeps
                                     // the '\n' between the lines.
                                     right = this.Text.Substring(this.GetFirstCharIndexFromLine(this.GetLineFromCharIndex(currCI) + 1) - 1);
@@ -1034,10 +1032,10 @@ namespace DRAVOLIO.RichTextBox
                                 this.mParsing = true;
                                 // The text is replaced with rendering suppressed. The explicit
                                 // OnTextChanged then records one undo step and re-colours.
-                                this.Text = left + sA + currLine + right;
+                                this.Text = left + indentation + currLine + right;
                                 this.SelectionStart = selectIteratorEnd;
 
-                                Win32.LockWindowUpdate(new IntPtr(0));
+                                Win32.LockWindowUpdate(IntPtr.Zero);
 
                                 this.mParsing = false;
                                 OnTextChanged(null);
@@ -1145,7 +1143,7 @@ namespace DRAVOLIO.RichTextBox
                                 {
                                     this.CompleteWord(true);
                                 }
-                                Win32.SendMessage(this.Parent.Handle, 0x000F, 0, IntPtr.Zero);
+                                Win32.SendMessage(this.Parent.Handle, (int) Win32.Msgs.WM_PAINT, 0, IntPtr.Zero);
                                 return;
                             } else if (this.Text.Length == 1)
                             {
@@ -1166,12 +1164,12 @@ namespace DRAVOLIO.RichTextBox
 										this.CompleteWord(true);
                                 }
 
-                                Win32.SendMessage(this.Parent.Handle, 0x000F, 0, IntPtr.Zero);
+                                Win32.SendMessage(this.Parent.Handle, (int) Win32.Msgs.WM_PAINT, 0, IntPtr.Zero);
                                 return;
                             }
                         }
                     }
-                    else if (((ushort) (int) m.WParam == 40) || ((ushort) (int) m.WParam == 44))
+                    else if (((int) m.WParam == 40) || ((int) m.WParam == 44))
                     {
                         if (this.mAutomaticHelp)
                         {
@@ -1282,7 +1280,7 @@ namespace DRAVOLIO.RichTextBox
             mIsUndo = false;
             this.mParsing = false;
             this.SetScrollPos(info.ScrollPos);
-			Win32.LockWindowUpdate(new IntPtr(0));
+			Win32.LockWindowUpdate(IntPtr.Zero);
 			this.Invalidate();
 			OnTextRefresh();
 			this.Modified = true;
@@ -1310,7 +1308,7 @@ namespace DRAVOLIO.RichTextBox
             this.mParsing = false;
             this.SetScrollPos(info.ScrollPos);
 
-			Win32.LockWindowUpdate(new IntPtr(0));
+			Win32.LockWindowUpdate(IntPtr.Zero);
 			this.Invalidate();
 			OnTextRefresh();
 			this.Modified = true;
@@ -1335,8 +1333,6 @@ namespace DRAVOLIO.RichTextBox
         private void SetAutoHelperSize(int iTextLen, int iTextRows) {
             Point pointMaxCurrentCharIndex = this.GetPositionFromCharIndex(this.SelectionStart);
 
-            Screen parentScreen = Screen.FromPoint(pointMaxCurrentCharIndex);
-            
             Point parentPoint = new Point(this.PointToScreen(pointMaxCurrentCharIndex).X - 15, (int) (this.PointToScreen(pointMaxCurrentCharIndex).Y + this.Font.Size * 2 + 2));
 
             this.mAutoHelper.Top = parentPoint.Y;
@@ -1860,7 +1856,7 @@ namespace DRAVOLIO.RichTextBox
             this.SelectionStart += this.SelectionLength;
             this.SelectionLength = 0;
 
-            Win32.LockWindowUpdate(new IntPtr(0));
+            Win32.LockWindowUpdate(IntPtr.Zero);
 
             this.mParsing = false;
 
@@ -1935,7 +1931,7 @@ namespace DRAVOLIO.RichTextBox
         /// </summary>
         public Win32.POINT GetScrollPos() {
             Win32.POINT point =  new Win32.POINT();
-            IntPtr pointPtr = new IntPtr();
+            IntPtr pointPtr;
 
             unsafe {
                 pointPtr = new IntPtr(&point);
@@ -1947,7 +1943,7 @@ namespace DRAVOLIO.RichTextBox
         }
 
         public void SetScrollPos(Win32.POINT point) {
-            IntPtr pointPtr = new IntPtr();
+            IntPtr pointPtr;
 
             unsafe {
                 pointPtr = new IntPtr(&point);
