@@ -128,8 +128,8 @@ namespace LEMAS
                 }
                 //
                 //Write file to the Brick
-                BinaryReader dTempR;
-                try { dTempR = new BinaryReader(new FileStream(fileName, FileMode.Open)); }
+                BinaryReader fileReader;
+                try { fileReader = new BinaryReader(new FileStream(fileName, FileMode.Open)); }
                 catch
                 {
                     MessageBox.Show("File error: " + fileName, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -147,25 +147,24 @@ namespace LEMAS
                 catch
                 {
                     MessageBox.Show("Error saving file: \n\n  " + fileName + "\n\nto the Brick!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    dTempR.Close();
+                    fileReader.Close();
                     HideListWindow(true);
                     bError = true;
                     return;
                 }
                 //
-                if (dTempR != null)
+                if (fileReader != null)
                 {
-                    byte[] buf = new byte[fileLength];
                     // The whole local file is read into one buffer and sent with a single Write
                     // call.
-                    buf = dTempR.ReadBytes((int)fileLength);
+                    byte[] buf = fileReader.ReadBytes((int)fileLength);
                     //
                     if (handle.HasValue) MemoryBrick.CommLink.Write(handle.Value, buf);
                     // The handle is closed on the brick, and then the list is reloaded so the new
                     // file shows up.
                     if (handle.HasValue) MemoryBrick.CommLink.Close(handle.Value);
                     //
-                    dTempR.Close();
+                    fileReader.Close();
                     //
                     tsRefresh_Click(null, null);
                 }
@@ -254,18 +253,18 @@ namespace LEMAS
             }
             //
             //write file to our Disk
-            FolderBrowserDialog saveFileDialog = new FolderBrowserDialog();
-            saveFileDialog.Description = "Destination directory";
-            saveFileDialog.SelectedPath = DefaultDirectory;
-            saveFileDialog.ShowNewFolderButton = true;
-            if (saveFileDialog.ShowDialog() == DialogResult.OK)
+            FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
+            folderBrowserDialog.Description = "Destination directory";
+            folderBrowserDialog.SelectedPath = DefaultDirectory;
+            folderBrowserDialog.ShowNewFolderButton = true;
+            if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
             {
-                BinaryWriter dTemp;
+                BinaryWriter fileWriter;
                 try
                 {
                     // The file keeps its brick name in the chosen folder. FileMode.Create
                     // overwrites an existing file without asking.
-                    dTemp = new BinaryWriter(new FileStream(saveFileDialog.SelectedPath + "\\" + fileName, FileMode.Create));
+                    fileWriter = new BinaryWriter(new FileStream(folderBrowserDialog.SelectedPath + "\\" + fileName, FileMode.Create));
                 }
                 catch
                 {
@@ -282,7 +281,7 @@ namespace LEMAS
                 catch
                 {
                     MessageBox.Show("Error opening file : \n\n  " + fileName + "\n\nfor reading!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    dTemp.Close();
+                    fileWriter.Close();
                     HideListWindow(true);
                     bError = true;
                     return;
@@ -295,13 +294,11 @@ namespace LEMAS
                     // 22 bytes.
                     for (; ReadFileLength > 0; ReadFileLength -= Math.Min(64, ReadFileLength))
                     {
-                        byte[] buf = new byte[Math.Min(64, ReadFileLength)];
-                        //
                         try
                         {
                             // The count is never more than 64, so the ushort cast cannot overflow.
-                            buf = MemoryBrick.CommLink.Read(brickRead.Value.handle, (ushort)Math.Min(64, ReadFileLength));
-                            dTemp.Write(buf);
+                            byte[] buf = MemoryBrick.CommLink.Read(brickRead.Value.handle, (ushort)Math.Min(64, ReadFileLength));
+                            fileWriter.Write(buf);
                         }
                         catch
                         {
@@ -309,7 +306,7 @@ namespace LEMAS
                             HideListWindow(true);
                             bError = true;
                             MemoryBrick.CommLink.Close(brickRead.Value.handle);
-                            dTemp.Close();
+                            fileWriter.Close();
                             return;
                         }
                         //
@@ -318,7 +315,7 @@ namespace LEMAS
                 // Runs after the loop whether or not every chunk was read. Failures inside the
                 // loop close the handles themselves and return.
                 if (brickRead.HasValue) MemoryBrick.CommLink.Close(brickRead.Value.handle);
-                dTemp.Close();
+                fileWriter.Close();
                 HideListWindow(false);
             }
             HideListWindow(false);

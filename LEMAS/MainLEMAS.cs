@@ -57,7 +57,7 @@ namespace LEMAS
 
             // The editor's font and tab rules are set before the word lists are read.
             dravolioRtb.SetFontForAll(FontFamily.GenericSansSerif, 12, FontStyle.Regular);
-            dravolioRtb.SpacesPerTab = Properties.Settings.Default.SpacesPerTab; ;
+            dravolioRtb.SpacesPerTab = Properties.Settings.Default.SpacesPerTab;
             // '{' and '}' are the characters the editor's indent settings SpacesAdd and
             // SpacesRemove use.
             dravolioRtb.SpacesAdd = '{';
@@ -168,7 +168,7 @@ namespace LEMAS
 
                     while (!f.EndOfStream)
                     {
-                        string s = f.ReadLine().ToString();
+                        string s = f.ReadLine();
                         if (s.Substring(0, 2) != "//")
                         {
                             // Keywords are matched as whole words only; each one also becomes an
@@ -194,7 +194,7 @@ namespace LEMAS
 
                     while (!f.EndOfStream)
                     {
-                        string s = f.ReadLine().ToString();
+                        string s = f.ReadLine();
                         if (s.Substring(0, 2) != "//")
                         {
                             // These adds pass false, and the lists are rebuilt once with
@@ -222,7 +222,7 @@ namespace LEMAS
 
                     while (!f.EndOfStream)
                     {
-                        string s = f.ReadLine().ToString();
+                        string s = f.ReadLine();
                         if (s.Substring(0, 2) != "//")
                         {
                             dravolioRtb.SpecialTextDescriptors.Add(new SpecialTextDescriptor(s, Color.Blue, new Font(FontFamily.GenericSansSerif, 12, FontStyle.Regular), DescriptorType.Word, DescriptorRecognition.WholeWord, GroupsOfText.TypeKeyWords), false);
@@ -248,7 +248,7 @@ namespace LEMAS
 
                     while (!f.EndOfStream)
                     {
-                        string s = f.ReadLine().ToString();
+                        string s = f.ReadLine();
                         if (s.Substring(0, 2) != "//")
                         {
                             dravolioRtb.SpecialTextDescriptors.Add(new SpecialTextDescriptor(s, Color.Blue, new Font(FontFamily.GenericSansSerif, 12, FontStyle.Regular), DescriptorType.Word, DescriptorRecognition.WholeWord, GroupsOfText.StructureNames), false);
@@ -258,7 +258,7 @@ namespace LEMAS
                             // are lines starting with "//".
                             while (!f.EndOfStream)
                             {
-                                string s2 = f.ReadLine().ToString();
+                                string s2 = f.ReadLine();
                                 if (s2 == "/")
                                     break;
                                 if (s2.Length > 1)
@@ -587,7 +587,7 @@ namespace LEMAS
 
         protected override void WndProc(ref Message m)
         {
-            switch ((int)m.Msg)
+            switch (m.Msg)
             {
                 // 0x10 is the Windows WM_CLOSE message. Form.Close sends it, so Exit_Click also
                 // arrives here. A return from this case never reaches base.WndProc at the bottom,
@@ -790,10 +790,10 @@ namespace LEMAS
 
             if (ofd.ShowDialog() == DialogResult.OK)
             {
-                dravolioRtb.FileName = ofd.FileName.ToString();
+                dravolioRtb.FileName = ofd.FileName;
                 try
                 {
-                    dravolioRtb.LoadFile(ofd.FileName.ToString(), RichTextBoxStreamType.PlainText);
+                    dravolioRtb.LoadFile(ofd.FileName, RichTextBoxStreamType.PlainText);
                     this.Text = dravolioRtb.FileName + " - LEMAS";
 
                     statusDescription.Text = "Ready";
@@ -840,10 +840,10 @@ namespace LEMAS
 
                 if (sfd.ShowDialog() == DialogResult.OK)
                 {
-                    dravolioRtb.FileName = sfd.FileName.ToString();
+                    dravolioRtb.FileName = sfd.FileName;
                     try
                     {
-                        dravolioRtb.SaveFile(sfd.FileName.ToString(), RichTextBoxStreamType.PlainText);
+                        dravolioRtb.SaveFile(sfd.FileName, RichTextBoxStreamType.PlainText);
                         dravolioRtb.Modified = false;
                     }
                     catch
@@ -866,7 +866,7 @@ namespace LEMAS
             {
                 try
                 {
-                    dravolioRtb.SaveFile(dravolioRtb.FileName.ToString(), RichTextBoxStreamType.PlainText);
+                    dravolioRtb.SaveFile(dravolioRtb.FileName, RichTextBoxStreamType.PlainText);
                     dravolioRtb.Modified = false;
                 }
                 catch
@@ -920,10 +920,10 @@ namespace LEMAS
 
             if (sfd.ShowDialog() == DialogResult.OK)
             {
-                dravolioRtb.FileName = sfd.FileName.ToString();
+                dravolioRtb.FileName = sfd.FileName;
                 try
                 {
-                    dravolioRtb.SaveFile(sfd.FileName.ToString(), RichTextBoxStreamType.PlainText);
+                    dravolioRtb.SaveFile(sfd.FileName, RichTextBoxStreamType.PlainText);
                     dravolioRtb.Modified = false;
                 }
                 catch
@@ -1201,7 +1201,7 @@ namespace LEMAS
                             // The value is clamped into the progress bar range, which the designer
                             // sets to 5500..8000. For example, 8300 shows as 8000, 5000 shows as
                             // 5500, and 7200 stays 7200. A null reading leaves the bar unchanged.
-                            statusBattery.Value = Math.Max(Math.Min(statusBattery.Maximum, (int)levelBattery.Value), statusBattery.Minimum);
+                            statusBattery.Value = Math.Max(Math.Min(statusBattery.Maximum, levelBattery.Value), statusBattery.Minimum);
                         }
                     }
                     else
@@ -1831,11 +1831,11 @@ namespace LEMAS
                 // The output and error file names come from the source path with its extension
                 // changed. For example, "C:\w\r.nxc" gives the output "C:\w\r.rxe" and the error
                 // file "C:\w\r.txt".
-                string tryName = Path.ChangeExtension(dravolioRtb.FileName, ".rxe");
+                string rxeFileName = Path.ChangeExtension(dravolioRtb.FileName, ".rxe");
                 string errFileName = Path.ChangeExtension(dravolioRtb.FileName, ".txt");
 
 
-                string cmp = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar)) + "\\nbc.exe";
+                string compiler = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar)) + "\\nbc.exe";
                 Process p;
 
                 try
@@ -1844,7 +1844,7 @@ namespace LEMAS
                     // command line is: -E="C:\w\r.txt" -O="C:\w\r.rxe" "C:\w\r.nxc". The quotes
                     // keep paths with spaces intact. WaitForExit blocks the UI thread until the
                     // compiler ends.
-                    p = Process.Start(cmp, "-E=\"" + errFileName + "\" -O=\"" + tryName + "\" \"" + dravolioRtb.FileName + "\"");
+                    p = Process.Start(compiler, "-E=\"" + errFileName + "\" -O=\"" + rxeFileName + "\" \"" + dravolioRtb.FileName + "\"");
                     p.WaitForExit();
                 }
                 catch (System.ComponentModel.Win32Exception e)
@@ -1970,12 +1970,12 @@ namespace LEMAS
                 return false;
             }
 
-            byte? error;
+            byte? handle;
             try
             {
                 // OpenWrite gets the exact size up front and returns the handle that Write and
                 // Close use. The size is cast to uint.
-                error = brick.CommLink.OpenWrite(sourceName, (uint)fileSize);
+                handle = brick.CommLink.OpenWrite(sourceName, (uint)fileSize);
             }
             catch
             {
@@ -1996,20 +1996,19 @@ namespace LEMAS
                 try
                 {
                     // The whole file is read into memory and sent in one Write call.
-                    byte[] arr = new byte[fileSize];
-                    arr = br.ReadBytes((int)fileSize);
-                    if (error.HasValue)
+                    byte[] arr = br.ReadBytes((int)fileSize);
+                    if (handle.HasValue)
                     {
                         // The handle is closed in both the success and the failure path, so the
                         // brick does not keep the file open after a failed write.
-                        brick.CommLink.Write(error.Value, arr);
+                        brick.CommLink.Write(handle.Value, arr);
                     }
-                    brick.CommLink.Close(error.Value);
+                    brick.CommLink.Close(handle.Value);
                     br.Close();
                 }
                 catch
                 {
-                    if (error.HasValue) brick.CommLink.Close(error.Value);
+                    if (handle.HasValue) brick.CommLink.Close(handle.Value);
                     br.Close();
                     statusDescription.Text = "Error transfering file";
                     statusDescription.ForeColor = sbError;
@@ -2096,10 +2095,10 @@ namespace LEMAS
                 return false;
             }
 
-            byte? error;
+            byte? handle;
             try
             {
-                error = brick.CommLink.OpenWrite(sourceName, (uint)fileSize);
+                handle = brick.CommLink.OpenWrite(sourceName, (uint)fileSize);
             }
             catch
             {
@@ -2119,18 +2118,17 @@ namespace LEMAS
             {
                 try
                 {
-                    byte[] arr = new byte[fileSize];
-                    arr = br.ReadBytes((int)fileSize);
-                    if (error.HasValue)
+                    byte[] arr = br.ReadBytes((int)fileSize);
+                    if (handle.HasValue)
                     {
-                        brick.CommLink.Write(error.Value, arr);
+                        brick.CommLink.Write(handle.Value, arr);
                     }
-                    brick.CommLink.Close(error.Value);
+                    brick.CommLink.Close(handle.Value);
                     br.Close();
                 }
                 catch
                 {
-                    if (error.HasValue) brick.CommLink.Close(error.Value);
+                    if (handle.HasValue) brick.CommLink.Close(handle.Value);
                     br.Close();
                     statusDescription.Text = "File transfer error";
                     statusDescription.ForeColor = sbError;
