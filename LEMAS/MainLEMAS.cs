@@ -52,7 +52,7 @@ namespace LEMAS
             // someting what initialize form internals
             InitializeComponent();
 
-            // create masrtb
+            // create the editor
             dravolioRtb = new RenmeVan();
 
             // The editor's font and tab rules are set before the word lists are read.
